@@ -217,7 +217,7 @@ namespace jalrara
                 AdjustBasisRow["Operations"] = "Adjust basis";
 
                 var AdjustBasisRow2 = _OptimalHoldingPeriodTable.NewRow();
-                AdjustBasisRow2["id"] = 23;
+                AdjustBasisRow2["id"] = 27;
                 AdjustBasisRow2["Operations"] = "Adjust basis";
 
                 //Total taxable gain
@@ -325,9 +325,9 @@ namespace jalrara
 
                     //tax
                     taxable_income_btcf = taxable_income;
-                    // Tax is taxable income times the Land rate. A negative taxable income gives a
-                    // negative tax, which raises ATCF.
-                    tax = taxable_income_btcf * (double)Land;
+                    // Tax is taxable income times the ordinary income rate. A negative taxable
+                    // income gives a negative tax, which raises ATCF.
+                    tax = taxable_income_btcf * (double)OrdinaryIncome;
 
                     TaxRow[yearName] = tax;
                     Tax2Row[yearName] = tax;
@@ -400,8 +400,8 @@ namespace jalrara
                         AccumulatedDepreciationRow[yearName] = accumulate_dep;
                     }
 
-                    // The capital gains tax applies the same Land rate to the total taxable gain.
-                    capitalGains = totalTaxableGain * (double)Land;
+                    // The capital gains tax applies the capital gains rate to the total taxable gain.
+                    capitalGains = totalTaxableGain * (double)CapitalGains;
                     CapitalGainsTaxRow[yearName] = capitalGains;
 
                     recapture = accumulate_dep * (double)StraightLineRecapture;
@@ -842,6 +842,267 @@ namespace jalrara
                     _NOI_BTCFTable = value;
                 }
             }
+        }
+
+        public List<NOIBTCF> TaxableIncomeATCF
+        {
+            get
+            {
+                try
+                {
+                    // Built with NOI_BTCF by CalculateLists and kept once built.
+                    if (_TaxableIncomeATCF == null)
+                        CalculateLists();
+                    return _TaxableIncomeATCF;
+                }
+                catch (Exception e)
+                {
+                    Utils.log.Error("Unhandled application exception", e);
+                    return null;
+                }
+            }
+        }
+
+        public int InitialBasis
+        {
+            get
+            {
+                try
+                {
+                    // The purchase price, plus the acquisition costs when they are capitalised.
+                    _initialBasis = (int)(FM_purchasePrice + (FM_acquisitionCostsCapitalized == true ? FM_acquisitionCosts : 0));
+                    return _initialBasis;
+                }
+                catch (Exception e)
+                {
+                    Utils.log.Error("Unhandled application exception", e);
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The first mortgage's monthly payment.
+        /// </summary>
+        public double Fm_PMT
+        {
+            get
+            {
+                try
+                {
+                    if (_FM_YearlyAmortizationTable == null)
+                        CalculateFirstAmortizations();
+                    return _fm_PMT;
+                }
+                catch (Exception e)
+                {
+                    Utils.log.Error("Unhandled application exception", e);
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// One row a year, "Year 1" … "Year n" for n = HoldPeriod + 5, with the year's Payment,
+        /// Interest, Principal and the MortgageBalance at its end.
+        /// </summary>
+        public DataTable FM_YearlyAmortizationTable
+        {
+            get
+            {
+                try
+                {
+                    if (_FM_YearlyAmortizationTable == null)
+                        CalculateFirstAmortizations();
+                    return _FM_YearlyAmortizationTable;
+                }
+                catch (Exception e)
+                {
+                    Utils.log.Error("Unhandled application exception", e);
+                    return null;
+                }
+            }
+        }
+
+        private void CalculateFirstAmortizations()
+        {
+            try
+            {
+                _fm_LoanAmount = (double)(FM_purchasePrice * FM_financingLTV);
+                CalculateAmortization(_fm_LoanAmount, FM_IR, FM_amortization, FM_term, FM_FV, out _fm_PMT,
+                    out _FM_MontlyAmortizationTable, out _FM_YearlyAmortizationTable, out _FM_DisposingMortageBalance);
+            }
+            catch (Exception ex)
+            {
+                Utils.log.Error("Unhandled application exception", ex);
+            }
+        }
+
+        private void CalculateSecondMortage()
+        {
+            try
+            {
+                // Without a second loan amount the payment and every row are 0.
+                CalculateAmortization(Sm_LoanAmount ?? 0, SM_IR, SM_amortization, SM_Term, SM_FV, out _sm_PMT,
+                    out _SM_MontlyAmortizationTable, out _SM_YearlyAmortizationTable, out _SM_DisposingMortageBalance);
+            }
+            catch (Exception ex)
+            {
+                Utils.log.Error("Unhandled application exception", ex);
+            }
+        }
+
+        /// <summary>
+        /// Builds a loan's monthly and yearly tables for years 1 … HoldPeriod + 5. The last payment
+        /// of the term also pays off the balance, so later rows are 0. The disposing balance is the
+        /// balance at the end of year HoldPeriod.
+        /// </summary>
+        private void CalculateAmortization(double amount, double? rate, double? amortization, double? term, int? fv,
+            out double pmt, out DataTable monthly, out DataTable yearly, out double disposingBalance)
+        {
+            double monthlyRate = 0;
+            double termMonths = 0;
+            pmt = 0;
+            if (amount != 0)
+            {
+                monthlyRate = (double)rate / 12;
+                termMonths = (double)term * 12;
+                pmt = Financial.Pmt(monthlyRate, (double)amortization * 12, -amount, fv ?? 0);
+            }
+            monthly = NewAmortizationTable("Month");
+            yearly = NewAmortizationTable("Year");
+            disposingBalance = 0;
+            double balance = amount;
+            for (int year = 1; year <= HoldPeriod + 5; year++)
+            {
+                double payment = 0;
+                double interest = 0;
+                double principal = 0;
+                for (int month = year * 12 - 11; month <= year * 12; month++)
+                {
+                    double monthInterest = balance * monthlyRate;
+                    double monthPrincipal = month >= termMonths ? balance : Math.Min(pmt - monthInterest, balance);
+                    balance -= monthPrincipal;
+                    monthly.Rows.Add("Month " + month, monthInterest + monthPrincipal, monthInterest, monthPrincipal, balance);
+                    payment += monthInterest + monthPrincipal;
+                    interest += monthInterest;
+                    principal += monthPrincipal;
+                }
+                yearly.Rows.Add("Year " + year, payment, interest, principal, balance);
+                if (year == HoldPeriod)
+                    disposingBalance = balance;
+            }
+        }
+
+        private static DataTable NewAmortizationTable(string period)
+        {
+            var table = new DataTable();
+            table.Columns.Add(period, typeof(string));
+            foreach (var column in new[] { "Payment", "Interest", "Principal", "MortgageBalance" })
+                table.Columns.Add(column, typeof(double));
+            return table;
+        }
+
+        /// <summary>
+        /// Builds NOI_BTCF and TaxableIncomeATCF for years 1 … HoldPeriod. Incomes grow by
+        /// OtherIncomeGrowthRate and expenses by OperatingExpense each year; the cash flows start
+        /// in Year 0 with the equity or the original basis paid at purchase.
+        /// </summary>
+        private void CalculateLists()
+        {
+            try
+            {
+                var noiBtcf = new List<NOIBTCF>();
+                var taxableIncomeAtcf = new List<NOIBTCF>();
+                DataTable firstMortgage = FM_YearlyAmortizationTable;
+                if (_SM_YearlyAmortizationTable == null)
+                    CalculateSecondMortage();
+                dEquityDownPayment = OriginalBasis - _fm_LoanAmount - (Sm_LoanAmount ?? 0);
+                AddLine(noiBtcf, 21, -1, "Before-Tax Cash Flow", 0, -dEquityDownPayment);
+                AddLine(noiBtcf, 23, -1, "Cash Flow without Financing", 0, -OriginalBasis);
+                AddLine(taxableIncomeAtcf, 21, -1, "Cash Flow After Taxes", 0, -dEquityDownPayment);
+                for (int year = 1; year <= HoldPeriod; year++)
+                {
+                    double incomeGrowth = Math.Pow(1 + (double)OtherIncomeGrowthRate, year - 1);
+                    double expenseGrowth = Math.Pow(1 + (double)OperatingExpense, year - 1);
+                    double discount = Math.Pow(1 + (double)DiscountRate, year);
+                    dPotentialRentalIncome = (double)PotentialRentalIncome * incomeGrowth;
+                    dVacancyCreditloses = dPotentialRentalIncome * (double)VacancyCreditLossPlug;
+                    dEfectiveRentalIncome = dPotentialRentalIncome - dVacancyCreditloses;
+                    dOtherIncome = IncomeSum * incomeGrowth;
+                    dGrossOperatingIncome = dEfectiveRentalIncome + dOtherIncome;
+                    dOE_Nonreimbursable = NonReimbursableUtilities * expenseGrowth;
+                    dOE_Maintanance = MaintenanceRepairOther * expenseGrowth;
+                    dOE_Management = Management * expenseGrowth;
+                    dOE_RealEstate = RealEstateTaxes * expenseGrowth;
+                    dOE_Insurance = Insurance * expenseGrowth;
+                    // Acquisition costs that are not capitalised are an expense of the first year.
+                    dOE_AquisitionsFees = year == 1 && FM_acquisitionCostsCapitalized != true ? FM_acquisitionCosts ?? 0 : 0;
+                    dTotalOperatingExpenses = dOE_Nonreimbursable + dOE_Maintanance + dOE_Management + dOE_RealEstate + dOE_Insurance + dOE_AquisitionsFees;
+                    dNetOperatingIncome = dGrossOperatingIncome - dTotalOperatingExpenses;
+                    dTI_Interest1stMortgage = (double)firstMortgage.Rows[year - 1]["Interest"];
+                    dTI_Interest2stMortgage = (double)_SM_YearlyAmortizationTable.Rows[year - 1]["Interest"];
+                    dAnnualDebtService = (double)firstMortgage.Rows[year - 1]["Payment"] + (double)_SM_YearlyAmortizationTable.Rows[year - 1]["Payment"];
+                    dFunded_Reserves = TotalFundedReserves;
+                    dBefore_W_TaxCashFlowFinancing = dNetOperatingIncome - dAnnualDebtService - dFunded_Reserves;
+                    dNpv_w_DiscountRate = dBefore_W_TaxCashFlowFinancing / discount;
+                    dBefore_W_O_TaxCashFlowFinancing = dNetOperatingIncome - dFunded_Reserves;
+                    dNpv_w_o_DiscountRate = dBefore_W_O_TaxCashFlowFinancing / discount;
+
+                    AddLine(noiBtcf, 0, -1, "Potential Rental Income", year, dPotentialRentalIncome);
+                    AddLine(noiBtcf, 1, -1, "Vacancy & Credit Losses", year, dVacancyCreditloses);
+                    AddLine(noiBtcf, 2, -1, "Effective Rental Income", year, dEfectiveRentalIncome);
+                    AddLine(noiBtcf, 3, -1, "Other Income", year, dOtherIncome);
+                    AddLine(noiBtcf, 4, -1, "Gross Operating Income", year, dGrossOperatingIncome);
+                    AddLine(noiBtcf, 5, 12, "Non-reimbursable Utilities", year, dOE_Nonreimbursable);
+                    AddLine(noiBtcf, 6, 12, "Maintenance/Repair/Other", year, dOE_Maintanance);
+                    AddLine(noiBtcf, 7, 12, "Management", year, dOE_Management);
+                    AddLine(noiBtcf, 8, 12, "Real Estate Taxes", year, dOE_RealEstate);
+                    AddLine(noiBtcf, 9, 12, "Insurance", year, dOE_Insurance);
+                    AddLine(noiBtcf, 10, 12, "Acquisition Costs", year, dOE_AquisitionsFees);
+                    AddLine(noiBtcf, 12, -1, "Total Operating Expenses", year, dTotalOperatingExpenses);
+                    AddLine(noiBtcf, 13, -1, "Net Operating Income", year, dNetOperatingIncome);
+                    AddLine(noiBtcf, 14, -1, "Annual Debt Service", year, dAnnualDebtService);
+                    AddLine(noiBtcf, 15, -1, "Funded Reserves", year, dFunded_Reserves);
+                    AddLine(noiBtcf, 21, -1, "Before-Tax Cash Flow", year, dBefore_W_TaxCashFlowFinancing);
+                    AddLine(noiBtcf, 22, -1, "Present Value of Before-Tax Cash Flow", year, dNpv_w_DiscountRate);
+                    AddLine(noiBtcf, 23, -1, "Cash Flow without Financing", year, dBefore_W_O_TaxCashFlowFinancing);
+                    AddLine(noiBtcf, 24, -1, "Present Value of Cash Flow without Financing", year, dNpv_w_o_DiscountRate);
+
+                    // Loan fees are spread evenly over the first mortgage's term.
+                    double loanFees = year <= FM_term ? (FM_loanFees ?? 0) / (double)FM_term : 0;
+                    dTI_Cost_Recovery_Improvements_ = year == 1 ? Depreciation_FirstYearDepreciation : Depreciation_DepreciationForEachFullYear;
+                    dTI_Real_Estate_Taxable_Income_ = dNetOperatingIncome - dTI_Interest1stMortgage - dTI_Interest2stMortgage - loanFees - dTI_Cost_Recovery_Improvements_;
+                    dTI_Tax_Liability = dTI_Real_Estate_Taxable_Income_ * (double)OrdinaryIncome;
+                    dTI_ANNUAL_DEBT_SERVICE_ = dAnnualDebtService;
+                    dTI_CASH_FLOW_AFTER_TAXES_ = dBefore_W_TaxCashFlowFinancing - dTI_Tax_Liability;
+
+                    AddLine(taxableIncomeAtcf, 0, -1, "Net Operating Income", year, dNetOperatingIncome);
+                    AddLine(taxableIncomeAtcf, 1, -1, "Interest - 1st Mortgage", year, dTI_Interest1stMortgage);
+                    AddLine(taxableIncomeAtcf, 2, -1, "Interest - 2nd Mortgage", year, dTI_Interest2stMortgage);
+                    AddLine(taxableIncomeAtcf, 3, -1, "Amortization of Loan Fees", year, loanFees);
+                    AddLine(taxableIncomeAtcf, 9, -1, "Cost Recovery - Improvements", year, dTI_Cost_Recovery_Improvements_);
+                    AddLine(taxableIncomeAtcf, 10, -1, "Real Estate Taxable Income", year, dTI_Real_Estate_Taxable_Income_);
+                    AddLine(taxableIncomeAtcf, 11, -1, "Tax Liability", year, dTI_Tax_Liability);
+                    AddLine(taxableIncomeAtcf, 16, -1, "Net Operating Income", year, dNetOperatingIncome);
+                    AddLine(taxableIncomeAtcf, 17, -1, "Annual Debt Service", year, dTI_ANNUAL_DEBT_SERVICE_);
+                    AddLine(taxableIncomeAtcf, 18, -1, "Funded Reserves", year, dFunded_Reserves);
+                    AddLine(taxableIncomeAtcf, 19, -1, "Before-Tax Cash Flow", year, dBefore_W_TaxCashFlowFinancing);
+                    AddLine(taxableIncomeAtcf, 20, -1, "Tax Liability", year, dTI_Tax_Liability);
+                    AddLine(taxableIncomeAtcf, 21, -1, "Cash Flow After Taxes", year, dTI_CASH_FLOW_AFTER_TAXES_);
+                }
+                _NOI_BTCF = noiBtcf;
+                _TaxableIncomeATCF = taxableIncomeAtcf;
+            }
+            catch (Exception ex)
+            {
+                Utils.log.Error("Unhandled application exception", ex);
+            }
+        }
+
+        private static void AddLine(List<NOIBTCF> list, int no, int nop, string name, int year, double value)
+        {
+            list.Add(new NOIBTCF { NO = no, NOP = nop, IncomeName = name, Year = Utils.GetYearName(year), Value = value });
         }
     }
 }

@@ -9,6 +9,204 @@ namespace jalrara {
   using System;
 
   public partial class Real_Estates : INotifyPropertyChanging, INotifyPropertyChanged {
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PropertyID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+    public int PropertyID
+    {
+      get
+      {
+        return this._PropertyID;
+      }
+      set
+      {
+        if ((this._PropertyID != value))
+        {
+          this.SendPropertyChanging();
+          this._PropertyID = value;
+          this.SendPropertyChanged("PropertyID");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Land", DbType="Float")]
+    public System.Nullable<double> Land
+    {
+      get
+      {
+        return this._Land;
+      }
+      set
+      {
+        if ((this._Land != value))
+        {
+          this.SendPropertyChanging();
+          this._Land = value;
+          this.SendPropertyChanged("Land");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MonthPurchased", DbType="NVarChar(20)")]
+    public string MonthPurchased
+    {
+      get
+      {
+        return this._MonthPurchased;
+      }
+      set
+      {
+        if ((this._MonthPurchased != value))
+        {
+          this.SendPropertyChanging();
+          this._MonthPurchased = value;
+          this.SendPropertyChanged("MonthPurchased");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_purchasePrice", DbType="Float")]
+    public System.Nullable<double> FM_purchasePrice
+    {
+      get
+      {
+        return this._FM_purchasePrice;
+      }
+      set
+      {
+        if ((this._FM_purchasePrice != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_purchasePrice = value;
+          this.SendPropertyChanged("FM_purchasePrice");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_loanFees", DbType="Float")]
+    public System.Nullable<double> FM_loanFees
+    {
+      get
+      {
+        return this._FM_loanFees;
+      }
+      set
+      {
+        if ((this._FM_loanFees != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_loanFees = value;
+          this.SendPropertyChanged("FM_loanFees");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_acquisitionCosts", DbType="Float")]
+    public System.Nullable<double> FM_acquisitionCosts
+    {
+      get
+      {
+        return this._FM_acquisitionCosts;
+      }
+      set
+      {
+        if ((this._FM_acquisitionCosts != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_acquisitionCosts = value;
+          this.SendPropertyChanged("FM_acquisitionCosts");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_acquisitionCostsCapitalized", DbType="Bit")]
+    public System.Nullable<bool> FM_acquisitionCostsCapitalized
+    {
+      get
+      {
+        return this._FM_acquisitionCostsCapitalized;
+      }
+      set
+      {
+        if ((this._FM_acquisitionCostsCapitalized != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_acquisitionCostsCapitalized = value;
+          this.SendPropertyChanged("FM_acquisitionCostsCapitalized");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_IR", DbType="Float")]
+    public System.Nullable<double> FM_IR
+    {
+      get
+      {
+        return this._FM_IR;
+      }
+      set
+      {
+        if ((this._FM_IR != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_IR = value;
+          this.SendPropertyChanged("FM_IR");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_term", DbType="Float")]
+    public System.Nullable<double> FM_term
+    {
+      get
+      {
+        return this._FM_term;
+      }
+      set
+      {
+        if ((this._FM_term != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_term = value;
+          this.SendPropertyChanged("FM_term");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FM_amortization", DbType="Float")]
+    public System.Nullable<double> FM_amortization
+    {
+      get
+      {
+        return this._FM_amortization;
+      }
+      set
+      {
+        if ((this._FM_amortization != value))
+        {
+          this.SendPropertyChanging();
+          this._FM_amortization = value;
+          this.SendPropertyChanged("FM_amortization");
+        }
+      }
+    }
+    
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SM_IR", DbType="Float")]
+    public System.Nullable<double> SM_IR
+    {
+      get
+      {
+        return this._SM_IR;
+      }
+      set
+      {
+        if ((this._SM_IR != value))
+        {
+          this.SendPropertyChanging();
+          this._SM_IR = value;
+          this.SendPropertyChanged("SM_IR");
+        }
+      }
+    }
+    
     [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_SM_Term", DbType = "Float")]
     public double? SM_Term {
       get {
@@ -623,6 +821,8 @@ namespace jalrara {
       }
     }
 
+    private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
     /// <summary>
     /// This runs when an entity is added to this property's set. Change tracking is notified first,
     /// then the child's back reference is pointed here.
@@ -902,12 +1102,11 @@ namespace jalrara {
           {
               try
               {
-                  // This test is against "Residential", unlike the other depreciation members,
-                  // which test "Commercial". Any other type, including null, takes the 39-year
-                  // rate here but the 27.5-year period and the residential table elsewhere. With a
-                  // base of 400,000 the residential rate gives 14,546 a year and the other rate
-                  // gives 10,256.
-                  if(this.TypeProperty == "Residential")
+                  // Like the other depreciation members, only "Commercial" takes the 39-year rate;
+                  // any other type, including null, takes the 27.5-year rate. With a base of
+                  // 400,000 the residential rate gives 14,546 a year and the other rate gives
+                  // 10,256.
+                  if(this.TypeProperty != "Commercial")
                       return this.Depreciation_DepreciableBase * 0.036365   /*27.5yr*/;
                   else
                       return this.Depreciation_DepreciableBase * 0.02564 /*39 yr*/;

@@ -277,6 +277,8 @@ namespace jalrara {
 
 		private int NO_TI;
 
+		private string yearName;
+
 		private double dPotentialRentalIncome;
 
 		private double dVacancyCreditloses;
@@ -425,6 +427,19 @@ namespace jalrara {
 		private DataTable _FM_MontlyAmortizationTable;
 
 		private DataTable _FM_YearlyAmortizationTable;
+
+		public Real_Estates()
+		{
+			this._Capital_Additions = new EntitySet<Capital_Additions>(new Action<Capital_Additions>(this.attach_Capital_Additions), new Action<Capital_Additions>(this.detach_Capital_Additions));
+			this._Contacts_RealEstates = new EntitySet<Contacts_RealEstates>(new Action<Contacts_RealEstates>(this.attach_Contacts_RealEstates), new Action<Contacts_RealEstates>(this.detach_Contacts_RealEstates));
+			this._Expenses = new EntitySet<Expenses>(new Action<Expenses>(this.attach_Expenses), new Action<Expenses>(this.detach_Expenses));
+			this._Funded_Reserves = new EntitySet<Funded_Reserves>(new Action<Funded_Reserves>(this.attach_Funded_Reserves), new Action<Funded_Reserves>(this.detach_Funded_Reserves));
+			this._Incomes = new EntitySet<Incomes>(new Action<Incomes>(this.attach_Incomes), new Action<Incomes>(this.detach_Incomes));
+			this._Photos = new EntitySet<Photos>(new Action<Photos>(this.attach_Photos), new Action<Photos>(this.detach_Photos));
+			this._Property_Details = new EntitySet<Property_Details>(new Action<Property_Details>(this.attach_Property_Details), new Action<Property_Details>(this.detach_Property_Details));
+			this._CompanyLedgers = new EntitySet<CompanyLedgers>(new Action<CompanyLedgers>(this.attach_CompanyLedgers), new Action<CompanyLedgers>(this.detach_CompanyLedgers));
+			this._Contacts = default(EntityRef<Contacts>);
+		}
 
 		/// <summary>
 		/// Built lazily: the first read calls CalculateOptimalHoldingPeriod when

@@ -1018,6 +1018,7 @@ namespace jalrara
                 if (_SM_YearlyAmortizationTable == null)
                     CalculateSecondMortage();
                 dEquityDownPayment = OriginalBasis - _fm_LoanAmount - (Sm_LoanAmount ?? 0);
+                dFunded_Reserves = TotalFundedReserves;
                 AddLine(noiBtcf, 21, -1, "Before-Tax Cash Flow", 0, -dEquityDownPayment);
                 AddLine(noiBtcf, 23, -1, "Cash Flow without Financing", 0, -OriginalBasis);
                 AddLine(taxableIncomeAtcf, 21, -1, "Cash Flow After Taxes", 0, -dEquityDownPayment);
@@ -1040,10 +1041,11 @@ namespace jalrara
                     dOE_AquisitionsFees = year == 1 && FM_acquisitionCostsCapitalized != true ? FM_acquisitionCosts ?? 0 : 0;
                     dTotalOperatingExpenses = dOE_Nonreimbursable + dOE_Maintanance + dOE_Management + dOE_RealEstate + dOE_Insurance + dOE_AquisitionsFees;
                     dNetOperatingIncome = dGrossOperatingIncome - dTotalOperatingExpenses;
-                    dTI_Interest1stMortgage = (double)firstMortgage.Rows[year - 1]["Interest"];
-                    dTI_Interest2stMortgage = (double)_SM_YearlyAmortizationTable.Rows[year - 1]["Interest"];
-                    dAnnualDebtService = (double)firstMortgage.Rows[year - 1]["Payment"] + (double)_SM_YearlyAmortizationTable.Rows[year - 1]["Payment"];
-                    dFunded_Reserves = TotalFundedReserves;
+                    DataRow first = firstMortgage.Rows[year - 1];
+                    DataRow second = _SM_YearlyAmortizationTable.Rows[year - 1];
+                    dTI_Interest1stMortgage = (double)first["Interest"];
+                    dTI_Interest2stMortgage = (double)second["Interest"];
+                    dAnnualDebtService = (double)first["Payment"] + (double)second["Payment"];
                     dBefore_W_TaxCashFlowFinancing = dNetOperatingIncome - dAnnualDebtService - dFunded_Reserves;
                     dNpv_w_DiscountRate = dBefore_W_TaxCashFlowFinancing / discount;
                     dBefore_W_O_TaxCashFlowFinancing = dNetOperatingIncome - dFunded_Reserves;

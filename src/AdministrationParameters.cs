@@ -86,7 +86,7 @@ namespace jalrara
         /// <summary>
         /// Returns the cached row, or else the stored row, or else a new row holding defaultValue
         /// that is inserted and saved immediately. On any exception it shows a message box and
-        /// returns null.
+        /// throws the exception on.
         /// </summary>
         private static Administration GetParameter(Parameters ParameterName, string defaultValue)
         {
@@ -117,7 +117,7 @@ namespace jalrara
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message + ex.StackTrace);
-                administration = null;
+                throw;
             }
             return administration;
         }

@@ -21,7 +21,10 @@ namespace jalrara
             // Outlook item collections are 1-based, so the index runs from 1 to Count inclusive.
             for (int contactCounter = 1; contactCounter <= olItems.Count; contactCounter++)
             {            
-                ContactItem ctc = (ContactItem)olItems[contactCounter];
+                // Distribution lists and other items that are not contacts are skipped.
+                ContactItem ctc = olItems[contactCounter] as ContactItem;
+                if (ctc == null)
+                    continue;
                 
                 // EntryID is the dedupe key. Rows inserted earlier in this loop are not submitted
                 // yet, so this query only sees contacts already stored.
@@ -65,7 +68,7 @@ namespace jalrara
         {
             SdDB db = new SdDB(Utils.ConnectionString);
             var c = from C in db.Companies
-                    where C.CompanyName == CompanyName
+                    where object.Equals(C.CompanyName, CompanyName)
                     select C;
             // When several companies share the name, the first match is reused.
             if (c.Count() > 0)

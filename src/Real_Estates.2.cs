@@ -676,9 +676,9 @@ namespace jalrara
             }
             set
             {
-                if (_IncomeSum != value)
+                if (_OriginalBasis != value)
                 {
-                    _IncomeSum = value;
+                    _OriginalBasis = value;
                 }
             }
         }
@@ -928,7 +928,7 @@ namespace jalrara
         {
             try
             {
-                _fm_LoanAmount = (double)(FM_purchasePrice * FM_financingLTV);
+                _fm_LoanAmount = (double)(FM_purchasePrice * (FM_financingLTV ?? 0));
                 CalculateAmortization(_fm_LoanAmount, FM_IR, FM_amortization, FM_term, FM_FV, out _fm_PMT,
                     out _FM_MontlyAmortizationTable, out _FM_YearlyAmortizationTable, out _FM_DisposingMortageBalance);
             }

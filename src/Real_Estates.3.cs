@@ -626,6 +626,12 @@ namespace jalrara {
       {
         if ((this._ContactID != value))
         {
+          // Once the Contacts reference is loaded or assigned, the key can only change through
+          // that property, so the key and the reference cannot disagree.
+          if (this._Contacts.HasLoadedOrAssignedValue)
+          {
+            throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+          }
           this.SendPropertyChanging();
           this._ContactID = value;
           this.SendPropertyChanged("ContactID");
@@ -938,9 +944,8 @@ namespace jalrara {
           {
               try
               {
-                  // Land value is zero unless both the financing LTV and the land share are set,
-                  // even though only the land share enters the product.
-                  if (this.FM_financingLTV != null && this.Land != null)
+                  // Land value is zero unless the land share is set.
+                  if (this.Land != null)
                   {
                       // The land share is treated as a fraction of the initial basis: a basis of
                       // 500,000 with a share of 0.2 gives 100,000.

@@ -27,13 +27,16 @@ namespace jalrara.Tests
             db.SubmitChanges();
             File.WriteAllLines(Path.Combine(folder, "contacts.tsv"), new[]
             {
-                "EntryID\tFirstName\tLastName\tCompanyName\tCompanyMainTelephoneNumber\tBusinessAddress\tBusinessAddressCity\tHomeAddress\tHomeAddressCity",
+                "EntryID\tFirstName\tLastName\tCompanyName\tCompanyMainTelephoneNumber\tBusinessAddress\tBusinessAddressCity\tHomeAddress\tHomeAddressCity\tMessageClass",
                 "E1\tAnn\tLee\tAcme\t555-0100\t1 Main St\tSpringfield\t2 Home Rd\tHometown",
                 "E2\tBob\tRay\tNewCo\t555-0199\t\t\t9 Elm St\tShelbyville",
-                "E3\tCid\tOld\tAcme\t\t\t\t\t"
+                "E3\tCid\tOld\tAcme\t\t\t\t\t",
+                "L1\tTeam\t\t\t\t\t\t\t\tIPM.DistList",
+                "E4\tDee\tNone",
+                "E5\tEve\tNone"
             });
 
-            Assert.Equal("The application found 3 contacts and imported : 2", OutlookHelper.GetContactList());
+            Assert.Equal("The application found 6 contacts and imported : 4", OutlookHelper.GetContactList());
 
             var stored = new SdDB(Utils.ConnectionString);
             var ann = stored.Contacts.Single(C => C.OutlookID == "E1");
@@ -49,8 +52,9 @@ namespace jalrara.Tests
             Assert.Equal("Imported from Outlook contacts", newCo.CompanyNotes);
             Assert.Single(stored.Contacts.Where(C => C.OutlookID == "E3"));
             Assert.Equal(1, stored.Companies.Count(C => C.CompanyName == "Acme"));
+            Assert.Equal(stored.Contacts.Single(C => C.OutlookID == "E4").CompanyID, stored.Contacts.Single(C => C.OutlookID == "E5").CompanyID);
 
-            Assert.Equal("The application found 3 contacts and imported : 0", OutlookHelper.GetContactList());
+            Assert.Equal("The application found 6 contacts and imported : 0", OutlookHelper.GetContactList());
         }
 
         [Fact]

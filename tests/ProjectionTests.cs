@@ -101,6 +101,10 @@ namespace jalrara.Tests
             Assert.Equal(53959.55, Value(property.NOI_BTCF, 14, 1), 2);
             Assert.Equal(0, Value(property.TaxableIncomeATCF, 2, 1));
             Assert.Equal(-280000, Value(property.NOI_BTCF, 21, 0), 2);
+
+            var withoutFirstMortgage = Database.NewProperty();
+            withoutFirstMortgage.FM_financingLTV = null;
+            Assert.Equal(5733.91, Value(withoutFirstMortgage.NOI_BTCF, 14, 1), 2);
         }
 
         [Fact]

@@ -16,6 +16,7 @@ namespace jalrara.Tests
             property.Photos.Add(new Photos { PhotoPath = "front.jpg", PhotoDescription = "Front", IsPhoto = true });
             property.Property_Details.Add(new Property_Details { Property_Detail = "Roof", Property_Detail_value = "2019" });
             property.Contacts = new Contacts { First_name = "Ann", Last_name = "Lee", IsActive = true };
+            Assert.Throws<System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException>(() => property.ContactID = 99);
             var db = new SdDB(Utils.ConnectionString);
             db.GetTable<Reports>().InsertOnSubmit(new Reports { ReportName = "Summary", ReportData = new System.Data.Linq.Binary(new byte[] { 1, 2, 3 }) });
             db.SubmitChanges();
@@ -79,6 +80,8 @@ namespace jalrara.Tests
 
             property.MonthPurchased = null;
             Assert.Equal(0, property.Depreciation_FirstYearDepreciation);
+            property.FM_financingLTV = null;
+            Assert.Equal(200000, property.Depreciation_LandValue, 2);
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Microsoft.Office.Interop.Outlook
     {
         /// <summary>
         /// contacts.tsv: a header row of ContactItem property names, then one contact a line;
-        /// an empty cell is null.
+        /// an empty cell is null. A line whose MessageClass is "IPM.DistList" is a distribution list.
         /// </summary>
         public Items Items
         {
@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.Outlook
                     string[] cells = line.Split('\t');
                     for (int c = 0; c < columns.Length && c < cells.Length; c++)
                         columns[c].SetValue(contact, cells[c] == "" ? null : cells[c], null);
-                    items.List.Add(contact);
+                    items.List.Add(contact.MessageClass == "IPM.DistList" ? (object)new DistListItem() : contact);
                 }
                 return items;
             }
@@ -90,8 +90,13 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
+    public class DistListItem
+    {
+    }
+
     public class ContactItem
     {
+        public string MessageClass { get; set; }
         public string EntryID { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }

@@ -23,7 +23,7 @@ namespace jalrara
                 
                 // Years after HoldPeriod are projected by growing the previous year's value by
                 // this rate, so 10000 becomes 10200, then 10404.
-                var discountRate = 0.02;
+                var growthRate = 0.02;
                 _SalePriceList = new List<NOIBTCF>();
                 _OptimalHoldingPeriodTable = new DataTable();
                 _OptimalHoldingPeriodTable.Columns.Add("id", typeof(int));
@@ -33,8 +33,7 @@ namespace jalrara
                 // with the planned holding period.
                 for (int i = 1; i <= HoldPeriod + 5; i++)
                 {
-                    var newColumn = Utils.GetYearName(i);
-                    _OptimalHoldingPeriodTable.Columns.Add(newColumn, typeof(double));
+                    _OptimalHoldingPeriodTable.Columns.Add(Utils.GetYearName(i), typeof(double));
                 }
 
                 double baseRent = 0;
@@ -43,9 +42,9 @@ namespace jalrara
                 double ds = 0;
                 double btcf = 0;
                 double sale_btcf = 0;
-                double taxable_income_btcf = 0;
+                double atcf = 0;
                 double less_int = 0;
-                double deprecation = 0;
+                double depreciation = 0;
                 double taxable_income = 0;
                 double tax = 0;
                 double sale_price = 0;
@@ -58,19 +57,19 @@ namespace jalrara
                 double totalTaxableGain = 0;
                 double capitalGains = 0;
                 double recapture = 0;
-                double atcf = 0;
-                double mrr = 0;
+                double sale_atcf = 0;
+                double pvAtcf = 0;
 
                 // Each source line is picked out by its NO code. Every year looked up below needs
                 // an entry, or First() throws and the whole table is lost.
                 var baseRentList = NOI_BTCF.Where(O => O.NO == 0);
                 var lessExpenseList = NOI_BTCF.Where(O => O.NO == 12);
-                var depreciationList = TaxableIncomeATCF.Where(O => O.NO == 16);
-                var NOIList = NOI_BTCF.Where(O => O.NO == 21);
-                var taxableCashFlowList = TaxableIncomeATCF.Where(O => O.NO == 9);
+                var noiList = TaxableIncomeATCF.Where(O => O.NO == 16);
+                var btcfList = NOI_BTCF.Where(O => O.NO == 21);
+                var depreciationList = TaxableIncomeATCF.Where(O => O.NO == 9);
                 // The depreciation used for every year is the Year 2 value of entry 9, read again
                 // in each loop pass.
-                deprecation = taxableCashFlowList.Where(F => F.Year == Utils.GetYearName(2)).First().Value;
+                depreciation = depreciationList.Where(F => F.Year == Utils.GetYearName(2)).First().Value;
                 //rent
 
                 var rentRow = _OptimalHoldingPeriodTable.NewRow();
@@ -252,7 +251,7 @@ namespace jalrara
                     yearName = Utils.GetYearName(i);
 
                     // Held years copy the stored value. Later years grow the last value by
-                    // discountRate and carry it forward to the next pass.
+                    // growthRate and carry it forward to the next pass.
                     if (i <= HoldPeriod)
                     {
                         baseRent = baseRentList.Where(F => F.Year == yearName).First().Value;
@@ -260,7 +259,7 @@ namespace jalrara
                     }
                     else
                     {
-                        rentRow[yearName] = baseRent * discountRate + baseRent;
+                        rentRow[yearName] = baseRent * growthRate + baseRent;
                         baseRent = (double)rentRow[yearName];
                     }
 
@@ -271,22 +270,22 @@ namespace jalrara
                     }
                     else
                     {
-                        Less_expenseRow[yearName] = lessExpense * discountRate + lessExpense;
+                        Less_expenseRow[yearName] = lessExpense * growthRate + lessExpense;
                         lessExpense = (double)Less_expenseRow[yearName];
                     }
 
-                    // For held years, NOI comes from depreciationList (entry 16 of
-                    // TaxableIncomeATCF), not from NOIList.
+                    // For held years, NOI comes from noiList (entry 16 of TaxableIncomeATCF),
+                    // not from NOI_BTCF.
                     if (i <= HoldPeriod)
                     {
-                        noi = depreciationList.Where(F => F.Year == yearName).First().Value;
+                        noi = noiList.Where(F => F.Year == yearName).First().Value;
                         NOIRow[yearName] = noi;
 
                         NOIGraphRow[yearName] = noi;
                     }
                     else
                     {
-                        NOIRow[yearName] = noi * discountRate + noi;
+                        NOIRow[yearName] = noi * growthRate + noi;
                         NOIGraphRow[yearName] = NOIRow[yearName];
                         noi = (double)NOIGraphRow[yearName];
                     }
@@ -296,17 +295,17 @@ namespace jalrara
                     ds = Fm_PMT * 12;
                     DebtServiceRow[yearName] = ds;
 
-                    // BTCF for held years comes from NOIList (entry 21). Later years grow it by
-                    // discountRate like the other lines.
+                    // BTCF for held years comes from btcfList (entry 21). Later years grow it by
+                    // growthRate like the other lines.
                     if (i <= HoldPeriod)
                     {
-                        btcf = NOIList.Where(F => F.Year == yearName).First().Value;
+                        btcf = btcfList.Where(F => F.Year == yearName).First().Value;
                         BTCFRow[yearName] = btcf;
                         BTCFRow2[yearName] = btcf;
                     }
                     else
                     {
-                        BTCFRow[yearName] = btcf * discountRate + btcf;
+                        BTCFRow[yearName] = btcf * growthRate + btcf;
                         BTCFRow2[yearName] = BTCFRow[yearName];
                         btcf = (double)BTCFRow[yearName];
                     }
@@ -316,36 +315,35 @@ namespace jalrara
                     less_int = (double)FM_YearlyAmortizationTable.Select(string.Format("Year = 'Year {0}'", i))[0]["Interest"];
                     lessInterestRow[yearName] = less_int;
 
-                    DepreciationRow[yearName] = deprecation;
-                    deprecation = taxableCashFlowList.Where(F => F.Year == Utils.GetYearName(2)).First().Value;
+                    DepreciationRow[yearName] = depreciation;
+                    depreciation = depreciationList.Where(F => F.Year == Utils.GetYearName(2)).First().Value;
                     // Taxable income subtracts interest and the fixed depreciation from this
                     // year's NOI.
-                    taxable_income = noi - less_int - deprecation;
+                    taxable_income = noi - less_int - depreciation;
                     TaxableIncomeRow[yearName] = taxable_income;
 
                     //tax
-                    taxable_income_btcf = taxable_income;
                     // Tax is taxable income times the ordinary income rate. A negative taxable
                     // income gives a negative tax, which raises ATCF.
-                    tax = taxable_income_btcf * (double)OrdinaryIncome;
+                    tax = taxable_income * (double)OrdinaryIncome;
 
                     TaxRow[yearName] = tax;
                     Tax2Row[yearName] = tax;
                     // ATCF is BTCF less tax. It is also carried into the marginal return below.
-                    taxable_income_btcf = btcf - tax;
+                    atcf = btcf - tax;
 
-                    ATCFRow[yearName] = taxable_income_btcf;
+                    ATCFRow[yearName] = atcf;
 
                     // The sale price capitalises this year's NOI, e.g. 50000 / 0.08 = 625000. A
                     // CapRate of zero would end this with an exception before the row is written.
                     sale_price = (double)(noi / CapRate);
-                    var saleAux = new NOIBTCF();
-                    saleAux.IncomeName = "Sale price";
-                    saleAux.Year = yearName;
-                    saleAux.Value = sale_price;
+                    var salePriceEntry = new NOIBTCF();
+                    salePriceEntry.IncomeName = "Sale price";
+                    salePriceEntry.Year = yearName;
+                    salePriceEntry.Value = sale_price;
                     // _SalePriceList is rebuilt on every call and holds one entry per year,
                     // including the projected years.
-                    _SalePriceList.Add(saleAux);
+                    _SalePriceList.Add(salePriceEntry);
                     SalePriceRow[yearName] = sale_price;
                     SalePriceRow2[yearName] = sale_price;
 
@@ -408,38 +406,38 @@ namespace jalrara
                     RecaptureTaxRow[yearName] = recapture;
 
                     // ATCF on sale is the sale proceeds less capital gains tax and recapture tax.
-                    atcf = sale_btcf - capitalGains - recapture;
-                    ATCFRow2[yearName] = atcf;
+                    sale_atcf = sale_btcf - capitalGains - recapture;
+                    ATCFRow2[yearName] = sale_atcf;
 
                     // Year 1 stores ATCF undiscounted. It serves as the base for the year 2
                     // marginal return, and no marginal entry is made for year 1.
                     if (i == 1)
-                        mrr = atcf;
+                        pvAtcf = sale_atcf;
                     else
                     {
                         // _MarginalRateofReturn is only created when null and never cleared here,
                         // so repeated calls append more entries.
                         if (_MarginalRateofReturn == null)
                             _MarginalRateofReturn = new List<NOIBTCF>();
-                        var mrrAux = mrr;
+                        var previousPvAtcf = pvAtcf;
 
                         // PV of this year's sale ATCF at DiscountRate over i periods, paid at the
-                        // end of each period. Because -atcf is passed, a positive ATCF gives a
-                        // positive PV.
-                        mrr = Financial.PV((double)DiscountRate, i, 0, -atcf, DueDate.EndOfPeriod);
+                        // end of each period. Because -sale_atcf is passed, a positive ATCF gives
+                        // a positive PV.
+                        pvAtcf = Financial.PV((double)DiscountRate, i, 0, -sale_atcf, DueDate.EndOfPeriod);
 
-                        var mrrAux2 = new NOIBTCF();
+                        var marginalReturnEntry = new NOIBTCF();
 
-                        mrrAux2.IncomeName = "Marginal Rate of Return";
-                        mrrAux2.Year = yearName;
+                        marginalReturnEntry.IncomeName = "Marginal Rate of Return";
+                        marginalReturnEntry.Year = yearName;
                         // The marginal return is (this year's PV + this year's operating ATCF -
                         // last year's PV) / last year's PV. For example, (110 + 5 - 100) / 100 =
                         // 0.15. A previous PV of zero gives infinity or NaN rather than an
                         // exception.
-                        mrrAux2.Value = (mrr + taxable_income_btcf - mrrAux) / mrrAux;
-                        _MarginalRateofReturn.Add(mrrAux2);
+                        marginalReturnEntry.Value = (pvAtcf + atcf - previousPvAtcf) / previousPvAtcf;
+                        _MarginalRateofReturn.Add(marginalReturnEntry);
                     }
-                    PVATCFRow[yearName] = mrr;
+                    PVATCFRow[yearName] = pvAtcf;
                 }
                 // The display order follows the order of these Add calls, not the id values.
                 _OptimalHoldingPeriodTable.Rows.Add(rentRow);

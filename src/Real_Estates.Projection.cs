@@ -765,8 +765,6 @@ namespace jalrara
                     }
                     else
                     {
-                        DateTime start = DateTime.Now;
-
                         CalculateLists();
 
                         _NOI_BTCFTable = new DataTable();
@@ -810,19 +808,16 @@ namespace jalrara
                             newRow["ParentId"] = operation.NOP;
                             newRow["Operations"] = operation.IncomeName;
 
-                            var Incomes = NOI_BTCF.Where(F => F.NO == operation.NO).OrderBy(F=>F.NO);
-                            foreach (var Income in Incomes)
+                            var entries = NOI_BTCF.Where(F => F.NO == operation.NO).OrderBy(F=>F.NO);
+                            foreach (var entry in entries)
                             {
                                 // Each entry's Year text must match one of the column names above
                                 // exactly, or the indexer throws and the whole table returns null.
-                                newRow[Income.Year] = Income.Value;
+                                newRow[entry.Year] = entry.Value;
                             }
 
                             _NOI_BTCFTable.Rows.Add(newRow);
                         }
-                        // This elapsed time is computed but not used, and Seconds drops whole
-                        // minutes.
-                        var time = (DateTime.Now - start).Seconds;
                     }
 
                     return _NOI_BTCFTable;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jalrara;
 namespace jalrara
 {
     /// <summary>
@@ -64,8 +63,8 @@ namespace jalrara
 
         public static bool GetBoolParameter(Parameters parameter, bool defaultValue)
         {
-            // bool.TryParse overwrites this, so text other than "True" or "False" gives false.
-            bool result = true;
+            // Text other than "True" or "False" gives false.
+            bool result;
             Administration adm = GetParameter(parameter, defaultValue.ToString());
             bool.TryParse(adm.Administration_value, out result);
             return result;
@@ -93,8 +92,8 @@ namespace jalrara
             Administration administration;
             try
             {
-                string sAdminKey = ParameterName.ToString();;
-                if (AdminValues.ContainsKey(sAdminKey) && AdminValues.Where(s => s.Key == sAdminKey).Count() > 0)
+                string sAdminKey = ParameterName.ToString();
+                if (AdminValues.ContainsKey(sAdminKey))
                 {
                     return AdminValues[sAdminKey];
                 }

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
-using System.Data.SqlClient;
 using Microsoft.Office.Interop.Outlook;
-using System.Windows.Forms;
-using System.Data.OleDb;
 
 namespace jalrara 
 { 
@@ -61,8 +58,8 @@ namespace jalrara
 
             // The found figure is every item in the folder, including those skipped. For example,
             // 40 found with 37 already stored reports 3 imported.
-            return "The application found "+olItems.Count.ToString()+" contacts and imported : "+imported.ToString()
-;        }
+            return "The application found "+olItems.Count.ToString()+" contacts and imported : "+imported.ToString();
+        }
 
         static int? GetCompany(string CompanyName, string CompanyMainTelephoneNumber)
         {

@@ -240,8 +240,7 @@ namespace jalrara
                                 // The bytes are read into memory first so the Bitmap does not hold
                                 // the file on disk locked. The stream is not disposed because the
                                 // Bitmap keeps reading from it.
-                                System.Drawing.Bitmap i = new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(PhotoPath)));
-                                return i;
+                                return new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(PhotoPath)));
                             }
                             else
                                 return null;

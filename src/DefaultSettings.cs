@@ -1,5 +1,4 @@
 namespace jalrara {
-    using System.Windows.Forms;
 
     public class DefaultSettings {
         ///<summary>Storage for Cities list</summary>
